@@ -71,6 +71,15 @@ namespace Tests
         }
 
         [Fact]
+        public void JedeBuchungHatIhrBelegdatum()
+        {
+            LexwareBuchungsstapel erste = new LexwareBuchungsstapel { Belegdatum = new DateTime(2026, 3, 1) };
+            LexwareBuchungsstapel zweite = new LexwareBuchungsstapel { Belegdatum = new DateTime(2026, 3, 15) };
+            Assert.StartsWith("01.03.2026;", erste.getDatensatz());
+            Assert.StartsWith("15.03.2026;", zweite.getDatensatz());
+        }
+
+        [Fact]
         public void TextschluesselDatensatz()
         {
             Textschluessel schluessel = new Textschluessel { TS_Nr = "100", Beschriftung = "Kasse", Konto_Soll = "1000" };

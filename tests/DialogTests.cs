@@ -84,6 +84,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AbbrechenSchliesstOhneSpeichern()
+        {
+            using (frmProperties dialog = new frmProperties())
+            {
+                dialog.loadForm();
+                dialog.Shown += (s, e) =>
+                {
+                    ((Button)dialog.Controls["btnCancel"]).PerformClick();
+                    if (dialog.DialogResult == DialogResult.None)
+                        dialog.DialogResult = DialogResult.Abort;
+                };
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+            }
+            Assert.False(File.Exists(Path.Combine(Lexware, "lexware.pop")));
+        }
+
+        [Fact]
         public void KontonummernZeigtGrid()
         {
             using (EditorKontonummern editor = new EditorKontonummern())

@@ -18,7 +18,7 @@ namespace LexwareSchnittstelle
 
 
         #region variablen
-        private static DateTime _Belegdatum;
+        private DateTime _Belegdatum;
         private DateTime _Buchungsdatum;
         private string _Belegnummernkreis;
         private string _Belegnummer;
@@ -39,8 +39,8 @@ namespace LexwareSchnittstelle
         /// </summary>
         public DateTime Belegdatum
         {
-            get { return LexwareBuchungsstapel._Belegdatum; }
-            set { LexwareBuchungsstapel._Belegdatum = value; }
+            get { return _Belegdatum; }
+            set { _Belegdatum = value; }
         }
 
         /// <summary>

@@ -117,6 +117,7 @@ namespace LexwareSchnittstelle
             this.btnCancel.Size = new System.Drawing.Size(89, 23);
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // frmProperties
             // 
