@@ -27,7 +27,7 @@ namespace Tests
                 WJ_Beginn = "20260101",
                 Bezeichnung = "Export"
             };
-            Assert.Equal("\"DTVF\";700;\"21\";Buchungsstapel;1;;;\"\";\"\";\"\";1234567;12345;20260101;;;;\"Export\";;;;;\"\";;;;",
+            Assert.Equal("\"DTVF\";700;21;\"Buchungsstapel\";1;;;\"\";\"\";\"\";1234567;12345;20260101;;;;\"Export\";;;;;\"\";;;;",
                 header.getDatensatz());
         }
 

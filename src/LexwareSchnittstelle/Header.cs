@@ -338,8 +338,8 @@ namespace LexwareSchnittstelle
 
             result += "\"" + DATEV_Format_KZ + "\"" + trennzeichen +
                 Versionsnummer + trennzeichen +
-                "\"" + Convert.ToInt16(Datenkategorie).ToString() + "\"" + trennzeichen +
-                getFormatNameText() + trennzeichen +
+                Convert.ToInt16(Datenkategorie).ToString() + trennzeichen +
+                "\"" + getFormatNameText() + "\"" + trennzeichen +
                 FormatVersion.ToString() + trennzeichen +
                 Erzeugt_am + trennzeichen +
                 Importiert + trennzeichen +                
