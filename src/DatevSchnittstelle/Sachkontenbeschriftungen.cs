@@ -34,9 +34,9 @@ namespace DatevSchnittstelle
         /// Example: "1200" and "Bank" give "1200;Bank;".
         /// </summary>
         public string getDatensatz() {
-            string x = ";";
+            string trennzeichen = ";";
             string Ergebnis = string.Empty;
-            Ergebnis += Konto + x + Kontenbeschriftung + x;
+            Ergebnis += Konto + trennzeichen + Kontenbeschriftung + trennzeichen;
             return Ergebnis;
         }
 
