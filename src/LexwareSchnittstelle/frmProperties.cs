@@ -138,7 +138,6 @@ namespace LexwareSchnittstelle
 
         private void btnSave_Click(object sender, System.EventArgs e)
         {
-            FileInfo fileinfo = new FileInfo(file);
             using (Stream stream = File.Open(file, FileMode.Create))
             {
                 bformatter = new BinaryFormatter();
@@ -167,9 +166,7 @@ namespace LexwareSchnittstelle
                     }
 
 
-                    MemoryStream ms = new MemoryStream();
-
-                    ms = streamHelper.CreateMemoryStream(Path.Combine(Application.StartupPath, @"lexware\lexware.pop"));
+                    MemoryStream ms = streamHelper.CreateMemoryStream(file);
                     cse.doc = streamHelper.convertToCompressedByte(ms);
                     cse.docExt = "LexwareProperties";
                     cse.DocName = "lexware.pop";
@@ -206,9 +203,7 @@ namespace LexwareSchnittstelle
                         }
 
 
-                        MemoryStream ms = new MemoryStream();
-
-                        ms = streamHelper.CreateMemoryStream(file);
+                        MemoryStream ms = streamHelper.CreateMemoryStream(file);
                         cse.doc = streamHelper.convertToCompressedByte(ms);
                         cse.docExt = "datev";
                         cse.DocName = "datev.datev";

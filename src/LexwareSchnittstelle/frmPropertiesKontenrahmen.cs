@@ -141,7 +141,6 @@ namespace LexwareSchnittstelle
 
         private void btnSave_Click(object sender, System.EventArgs e)
         {
-            FileInfo fileinfo = new FileInfo(fileKontenrahmen);
             using (Stream stream = File.Open(fileKontenrahmen, FileMode.Create))
             {
                 bformatter = new BinaryFormatter();
@@ -170,9 +169,7 @@ namespace LexwareSchnittstelle
                     }
 
 
-                    MemoryStream ms = new MemoryStream();
-
-                    ms = streamHelper.CreateMemoryStream(Path.Combine(Application.StartupPath, @"lexware\KontenrahmenLexware.Standard"));
+                    MemoryStream ms = streamHelper.CreateMemoryStream(fileKontenrahmen);
                     cse.doc = streamHelper.convertToCompressedByte(ms);
                     cse.docExt = "KontenrahmenLexware";
                     cse.DocName = "KontenrahmenLexware.Standard";
@@ -209,9 +206,7 @@ namespace LexwareSchnittstelle
                         }
 
 
-                        MemoryStream ms = new MemoryStream();
-
-                        ms = streamHelper.CreateMemoryStream(fileKontenrahmen);
+                        MemoryStream ms = streamHelper.CreateMemoryStream(fileKontenrahmen);
                         cse.doc = streamHelper.convertToCompressedByte(ms);
                         cse.docExt = "Standard";
                         cse.DocName = "KontenrahmenDatev.Standard";
